@@ -1,0 +1,78 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class InputJointAngle : MonoBehaviour
+{
+    public InputField mTextRightArm;
+    public InputField mTextRightCalf;
+    public Slider mSlider_RightArm;
+    public Slider mSlider_RightCalf;
+
+    private static ControlJointAngle mControlAngle;
+
+    /// <summary>
+    /// FindObjectOfType finds the component whether or not its own Awake has run yet.
+    /// </summary>
+    void Awake()
+    {
+        mControlAngle = FindObjectOfType<ControlJointAngle>();
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    public void OnValueChange_RightArm()
+    {
+
+        string strValue;
+        strValue = mTextRightArm.text;
+        float fValue;
+        // float.Parse throws on empty or non-numeric text, e.g. while a field is cleared, leaving
+        // the slider unchanged.
+        fValue = float.Parse(strValue);
+
+        mSlider_RightArm.value = fValue;
+
+    }
+
+    /// <summary>
+    /// The field is rewritten from the slider, so a typed value outside the slider range shows up
+    /// clamped.
+    /// </summary>
+    public void OnChangeSlider_RightArm()
+    {
+        mControlAngle.SetArmAngle(mSlider_RightArm.value);
+        string strValue;
+        strValue = mSlider_RightArm.value.ToString();
+        mTextRightArm.text = strValue;
+
+    }
+    public void OnValueChange_RightCalf()
+    {
+
+        string strValue;
+        strValue = mTextRightCalf.text;
+        float fValue;
+        fValue = float.Parse(strValue);
+
+        mSlider_RightCalf.value = fValue;
+
+    }
+
+    public void OnChangeSlider_RightCalf()
+    {
+        mControlAngle.SetCalfAngle(mSlider_RightCalf.value);
+        string strValue;
+        strValue = mSlider_RightCalf.value.ToString();
+        mTextRightCalf.text = strValue;
+
+    }
+
+}
