@@ -37,9 +37,13 @@ public class ControlJointAngle : MonoBehaviour
 
     public void SetArmAngle(float fAngle)
     {
+        vArm.z = fAngle;
+        Bone_LForearm0.transform.localRotation = Quaternion.AngleAxis(vArm.z, new Vector3(0, 0, 1)) * qArm;
     }
 
     public void SetCalfAngle(float fAngle)
     {
+        vCalf.z = fAngle;
+        Bone_RCalf0.transform.localRotation = Quaternion.AngleAxis(vCalf.z, new Vector3(0, 0, 1)) * qCalf;
     }
 }
