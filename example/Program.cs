@@ -49,10 +49,11 @@ public static class Program
         {
             case "set":
                 GameObject control = Find(strArgs[0]);
+                InputField inputField = control.GetComponent<InputField>();
                 string strValue = strArgs.Length > 1 ? strArgs[1] : "";
-                if (control.GetComponent<InputField>() != null)
+                if (inputField != null)
                 {
-                    control.GetComponent<InputField>().text = strValue;
+                    inputField.text = strValue;
                 }
                 else
                 {
