@@ -52,6 +52,7 @@ public static class Scene
         GameObject.Find("Bip001").transform.position = new Vector3(0, 1, 0);
         // Rest poses that are not the identity, as a rig's bones have.
         GameObject.Find("Bone_R Forearm0").transform.localRotation = Quaternion.Euler(0, 30, 0);
+        GameObject.Find("mixamorig1_LeftUpLeg").transform.localRotation = Quaternion.Euler(0, 0, 10);
         GameObject.Find("mixamorig1_LeftLeg").transform.localRotation = Quaternion.Euler(20, 0, 0);
 
         new GameObject("obj_ch_m_taro0_5parts_pivot0").AddComponent<Animation>().Play("ani_ch_taro_walk0");

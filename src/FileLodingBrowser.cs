@@ -21,7 +21,7 @@ public class FileLodingBrowser : MonoBehaviour
     {
         mFileLoadingBrowser = new VistaOpenFileDialog();
         mFileLoadingBrowser.Filter = "csv files (*.csv) |*.csv|All files(*.*)|*.*";
-        mFileLoadingBrowser.FilterIndex = 3;
+        mFileLoadingBrowser.FilterIndex = 1;
         mFileLoadingBrowser.Title = "File Select";
     }
 

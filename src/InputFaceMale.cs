@@ -60,8 +60,9 @@ public class InputFaceMale : MonoBehaviour
         string strValue;
         strValue = mFaceMale_Smile.text;
         float fValue;
-        // float.Parse throws on empty or non-numeric text, so the slider keeps its old value then.
-        fValue = float.Parse(strValue);
+        // Empty or non-numeric text, e.g. while the field is being typed, leaves the slider as it is.
+        if (!float.TryParse(strValue, out fValue))
+            return;
 
         // The slider clamps to its own range and writes the clamped number back into the field.
         mSlider_Smile.value = fValue;
@@ -82,7 +83,8 @@ public class InputFaceMale : MonoBehaviour
         string strValue;
         strValue = mFaceMale_PainLow.text;
         float fValue;
-        fValue = float.Parse(strValue);
+        if (!float.TryParse(strValue, out fValue))
+            return;
 
         mSlider_PainLow.value = fValue;
     }
@@ -101,7 +103,8 @@ public class InputFaceMale : MonoBehaviour
         string strValue;
         strValue = mFaceMale_PainHigh.text;
         float fValue;
-        fValue = float.Parse(strValue);
+        if (!float.TryParse(strValue, out fValue))
+            return;
 
         mSlider_PainHigh.value = fValue;
     }

@@ -34,9 +34,9 @@ public class InputJointAngle : MonoBehaviour
         string strValue;
         strValue = mTextRightArm.text;
         float fValue;
-        // float.Parse throws on empty or non-numeric text, e.g. while a field is cleared, leaving
-        // the slider unchanged.
-        fValue = float.Parse(strValue);
+        // Empty or non-numeric text, e.g. while a field is cleared, leaves the slider unchanged.
+        if (!float.TryParse(strValue, out fValue))
+            return;
 
         mSlider_RightArm.value = fValue;
 
@@ -60,7 +60,8 @@ public class InputJointAngle : MonoBehaviour
         string strValue;
         strValue = mTextRightCalf.text;
         float fValue;
-        fValue = float.Parse(strValue);
+        if (!float.TryParse(strValue, out fValue))
+            return;
 
         mSlider_RightCalf.value = fValue;
 

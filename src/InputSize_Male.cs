@@ -288,15 +288,13 @@ public class InputSize_Male : MonoBehaviour
 
     /// <summary>
     /// Text side of the pair: it only moves the slider, so the model changes only if the slider's
-    /// change event is wired to OnChangeSlider_ArmP25. float.Parse throws FormatException on empty
-    /// or non-numeric text and uses the current culture, so "36.5" can fail where the decimal
-    /// separator is a comma.
+    /// change event is wired to OnChangeSlider_ArmP25. Empty or non-numeric text leaves the slider
+    /// as it is; the text is read under the current culture, as the slider writes it.
     /// </summary>
     public void OnValueChange_ArmP25()
     {
-        // The result of this parse is discarded; the next line parses again.
-        float.Parse(MArm_P25_S.text);
-        mSlider_Arm_P25_S.value = float.Parse(MArm_P25_S.text);
+        if (float.TryParse(MArm_P25_S.text, out float fValue))
+            mSlider_Arm_P25_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmP20()
@@ -307,8 +305,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmP20()
     {
-        float.Parse(MArm_P20_S.text);
-        mSlider_Arm_P20_S.value = float.Parse(MArm_P20_S.text);
+        if (float.TryParse(MArm_P20_S.text, out float fValue))
+            mSlider_Arm_P20_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmP15()
@@ -319,8 +317,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmP15()
     {
-        float.Parse(MArm_P15_S.text);
-        mSlider_Arm_P15_S.value = float.Parse(MArm_P15_S.text);
+        if (float.TryParse(MArm_P15_S.text, out float fValue))
+            mSlider_Arm_P15_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmP10()
@@ -331,8 +329,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmP10()
     {
-        float.Parse(MArm_P10_S.text);
-        mSlider_Arm_P10_S.value = float.Parse(MArm_P10_S.text);
+        if (float.TryParse(MArm_P10_S.text, out float fValue))
+            mSlider_Arm_P10_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmP05()
@@ -343,8 +341,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmP05()
     {
-        float.Parse(MArm_P05_S.text);
-        mSlider_Arm_P05_S.value = float.Parse(MArm_P05_S.text);
+        if (float.TryParse(MArm_P05_S.text, out float fValue))
+            mSlider_Arm_P05_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmC0()
@@ -355,8 +353,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmC0()
     {
-        float.Parse(MArm_C0_S.text);
-        mSlider_Arm_C0_S.value = float.Parse(MArm_C0_S.text);
+        if (float.TryParse(MArm_C0_S.text, out float fValue))
+            mSlider_Arm_C0_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM05()
@@ -367,8 +365,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmM05()
     {
-        float.Parse(MArm_M05_S.text);
-        mSlider_Arm_M05_S.value = float.Parse(MArm_M05_S.text);
+        if (float.TryParse(MArm_M05_S.text, out float fValue))
+            mSlider_Arm_M05_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM10()
@@ -379,8 +377,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmM10()
     {
-        float.Parse(MArm_M10_S.text);
-        mSlider_Arm_M10_S.value = float.Parse(MArm_M10_S.text);
+        if (float.TryParse(MArm_M10_S.text, out float fValue))
+            mSlider_Arm_M10_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM15()
@@ -391,8 +389,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmM15()
     {
-        float.Parse(MArm_M15_S.text);
-        mSlider_Arm_M15_S.value = float.Parse(MArm_M15_S.text);
+        if (float.TryParse(MArm_M15_S.text, out float fValue))
+            mSlider_Arm_M15_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM20()
@@ -403,8 +401,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmM20()
     {
-        float.Parse(MArm_M20_S.text);
-        mSlider_Arm_M20_S.value = float.Parse(MArm_M20_S.text);
+        if (float.TryParse(MArm_M20_S.text, out float fValue))
+            mSlider_Arm_M20_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM25()
@@ -415,8 +413,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmM25()
     {
-        float.Parse(MArm_M25_S.text);
-        mSlider_Arm_M25_S.value = float.Parse(MArm_M25_S.text);
+        if (float.TryParse(MArm_M25_S.text, out float fValue))
+            mSlider_Arm_M25_S.value = fValue;
     }
 
     public void OnChangeSlider_ArmM30()
@@ -447,8 +445,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegP25()
     {
-        float.Parse(MLeg_P25_S.text);
-        mSlider_Leg_P25_S.value = float.Parse(MLeg_P25_S.text);
+        if (float.TryParse(MLeg_P25_S.text, out float fValue))
+            mSlider_Leg_P25_S.value = fValue;
     }
 
     public void OnChangeSlider_LegP20()
@@ -459,8 +457,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegP20()
     {
-        float.Parse(MLeg_P20_S.text);
-        mSlider_Leg_P20_S.value = float.Parse(MLeg_P20_S.text);
+        if (float.TryParse(MLeg_P20_S.text, out float fValue))
+            mSlider_Leg_P20_S.value = fValue;
     }
 
     public void OnChangeSlider_LegP15()
@@ -471,8 +469,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegP15()
     {
-        float.Parse(MLeg_P15_S.text);
-        mSlider_Leg_P15_S.value = float.Parse(MLeg_P15_S.text);
+        if (float.TryParse(MLeg_P15_S.text, out float fValue))
+            mSlider_Leg_P15_S.value = fValue;
     }
 
     public void OnChangeSlider_LegP10()
@@ -483,8 +481,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegP10()
     {
-        float.Parse(MLeg_P10_S.text);
-        mSlider_Leg_P10_S.value = float.Parse(MLeg_P10_S.text);
+        if (float.TryParse(MLeg_P10_S.text, out float fValue))
+            mSlider_Leg_P10_S.value = fValue;
     }
 
     public void OnChangeSlider_LegP05()
@@ -495,8 +493,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegP05()
     {
-        float.Parse(MLeg_P05_S.text);
-        mSlider_Leg_P05_S.value = float.Parse(MLeg_P05_S.text);
+        if (float.TryParse(MLeg_P05_S.text, out float fValue))
+            mSlider_Leg_P05_S.value = fValue;
     }
 
     public void OnChangeSlider_LegC0()
@@ -507,8 +505,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegC0()
     {
-        float.Parse(MLeg_C0_S.text);
-        mSlider_Leg_C0_S.value = float.Parse(MLeg_C0_S.text);
+        if (float.TryParse(MLeg_C0_S.text, out float fValue))
+            mSlider_Leg_C0_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM05()
@@ -519,8 +517,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegM05()
     {
-        float.Parse(MLeg_M05_S.text);
-        mSlider_Leg_M05_S.value = float.Parse(MLeg_M05_S.text);
+        if (float.TryParse(MLeg_M05_S.text, out float fValue))
+            mSlider_Leg_M05_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM10()
@@ -531,8 +529,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegM10()
     {
-        float.Parse(MLeg_M10_S.text);
-        mSlider_Leg_M10_S.value = float.Parse(MLeg_M10_S.text);
+        if (float.TryParse(MLeg_M10_S.text, out float fValue))
+            mSlider_Leg_M10_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM15()
@@ -543,8 +541,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegM15()
     {
-        float.Parse(MLeg_M15_S.text);
-        mSlider_Leg_M15_S.value = float.Parse(MLeg_M15_S.text);
+        if (float.TryParse(MLeg_M15_S.text, out float fValue))
+            mSlider_Leg_M15_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM20()
@@ -555,8 +553,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegM20()
     {
-        float.Parse(MLeg_M20_S.text);
-        mSlider_Leg_M20_S.value = float.Parse(MLeg_M20_S.text);
+        if (float.TryParse(MLeg_M20_S.text, out float fValue))
+            mSlider_Leg_M20_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM25()
@@ -567,8 +565,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegM25()
     {
-        float.Parse(MLeg_M25_S.text);
-        mSlider_Leg_M25_S.value = float.Parse(MLeg_M25_S.text);
+        if (float.TryParse(MLeg_M25_S.text, out float fValue))
+            mSlider_Leg_M25_S.value = fValue;
     }
 
     public void OnChangeSlider_LegM30()
@@ -596,8 +594,8 @@ public class InputSize_Male : MonoBehaviour
     /// </summary>
     public void OnValuechange_ArmsUpper_Leng()
     {
-        float.Parse(mArmUpper.text);
-        mSliderArmUpper.value = float.Parse(mArmUpper.text);
+        if (float.TryParse(mArmUpper.text, out float fValue))
+            mSliderArmUpper.value = fValue;
     }
 
     public void OnChangeSlider_ArmsLower_Length()
@@ -608,8 +606,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_ArmsLower_Leng()
     {
-        float.Parse(mArmLower.text);
-        mSliderArmLower.value = float.Parse(mArmLower.text);
+        if (float.TryParse(mArmLower.text, out float fValue))
+            mSliderArmLower.value = fValue;
     }
 
     public void OnChangeSlider_Thorax_Diameter()
@@ -620,8 +618,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_Thorax_Diameter()
     {
-        float.Parse(mTextThoraxRa.text);
-        mSliderThoraxRa.value = float.Parse(mTextThoraxRa.text);
+        if (float.TryParse(mTextThoraxRa.text, out float fValue))
+            mSliderThoraxRa.value = fValue;
     }
 
     public void OnChangeSlider_Waist_Diameter()
@@ -632,8 +630,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_Waist_Diameter()
     {
-        float.Parse(mTextWaistRa.text);
-        mSliderWaistRa.value = float.Parse(mTextWaistRa.text);
+        if (float.TryParse(mTextWaistRa.text, out float fValue))
+            mSliderWaistRa.value = fValue;
     }
 
     public void OnChangeSlider_Stomach_Diameter()
@@ -644,8 +642,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_Stomach_Diameter()
     {
-        float.Parse(mTextStomachRa.text);
-        mSliderStomachRa.value = float.Parse(mTextStomachRa.text);
+        if (float.TryParse(mTextStomachRa.text, out float fValue))
+            mSliderStomachRa.value = fValue;
     }
     #endregion
 
@@ -659,8 +657,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegUpper()
     {
-        float.Parse(mLegUpper.text);
-        mSliderLegUpper.value = float.Parse(mLegUpper.text);
+        if (float.TryParse(mLegUpper.text, out float fValue))
+            mSliderLegUpper.value = fValue;
     }
 
     public void OnChangeSlider_LegLower()
@@ -671,8 +669,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_LegLower()
     {
-        float.Parse(mLegLower.text);
-        mSliderLegLower.value = float.Parse(mLegLower.text);
+        if (float.TryParse(mLegLower.text, out float fValue))
+            mSliderLegLower.value = fValue;
     }
 
     public void OnChangeSlider_Body()
@@ -683,8 +681,8 @@ public class InputSize_Male : MonoBehaviour
 
     public void OnValueChange_Body()
     {
-        float.Parse(mTextWaist.text);
-        mSliderWaist.value = float.Parse(mTextWaist.text);
+        if (float.TryParse(mTextWaist.text, out float fValue))
+            mSliderWaist.value = fValue;
     }
     #endregion
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -653,32 +654,32 @@ public class RotateLeftArm : MonoBehaviour
                 mnLeftKneeweaSeq = 0;
             }
 
-            // Each joint row is parsed from text every frame with float.Parse under the current
-            // culture, so a value that does not parse throws here and stops the rest of this
-            // frame's joints. The Y and Z lists are indexed with the X list's counter, so they
-            // must hold at least as many rows as X or this indexing throws.
-            mRightShoulder.transform.localRotation = Quaternion.Euler(float.Parse(mRShoulderX[mnRightShoulderSeq]), float.Parse(mRShoulderY[mnRightShoulderSeq]), float.Parse(mRShoulderZ[mnRightShoulderSeq]));    
-            mRightElbow.transform.localRotation = Quaternion.Euler(float.Parse(mRElbowX[mnRightElbowSeq]), float.Parse(mRElbowY[mnRightElbowSeq]), float.Parse(mRElbowZ[mnRightElbowSeq]));        
-            mRightPelvis.transform.localRotation = Quaternion.Euler(float.Parse(mRPelvisX[mnRightPelvisSeq]), float.Parse(mRPelvisY[mnRightPelvisSeq]), float.Parse(mRPelvisZ[mnRightPelvisSeq]));      
-            mRightKnee.transform.localRotation = Quaternion.Euler(float.Parse(mRKneeX[mnRightKneeSeq]), float.Parse(mRKneeY[mnRightKneeSeq]), float.Parse(mRKneeZ[mnRightKneeSeq]));  
-            mRightAnkle.transform.localRotation = Quaternion.Euler(float.Parse(mRAnkleX[mnRightAnkleSeq]), float.Parse(mRAnkleY[mnRightAnkleSeq]), float.Parse(mRAnkleZ[mnRightAnkleSeq]));
+            // Each joint row is parsed from text every frame with a dot as the decimal point,
+            // whatever the culture, so a value that does not parse throws here and stops the rest
+            // of this frame's joints. The Y and Z lists are indexed with the X list's counter, so
+            // they must hold at least as many rows as X or this indexing throws.
+            mRightShoulder.transform.localRotation = Quaternion.Euler(float.Parse(mRShoulderX[mnRightShoulderSeq], CultureInfo.InvariantCulture), float.Parse(mRShoulderY[mnRightShoulderSeq], CultureInfo.InvariantCulture), float.Parse(mRShoulderZ[mnRightShoulderSeq], CultureInfo.InvariantCulture));    
+            mRightElbow.transform.localRotation = Quaternion.Euler(float.Parse(mRElbowX[mnRightElbowSeq], CultureInfo.InvariantCulture), float.Parse(mRElbowY[mnRightElbowSeq], CultureInfo.InvariantCulture), float.Parse(mRElbowZ[mnRightElbowSeq], CultureInfo.InvariantCulture));        
+            mRightPelvis.transform.localRotation = Quaternion.Euler(float.Parse(mRPelvisX[mnRightPelvisSeq], CultureInfo.InvariantCulture), float.Parse(mRPelvisY[mnRightPelvisSeq], CultureInfo.InvariantCulture), float.Parse(mRPelvisZ[mnRightPelvisSeq], CultureInfo.InvariantCulture));      
+            mRightKnee.transform.localRotation = Quaternion.Euler(float.Parse(mRKneeX[mnRightKneeSeq], CultureInfo.InvariantCulture), float.Parse(mRKneeY[mnRightKneeSeq], CultureInfo.InvariantCulture), float.Parse(mRKneeZ[mnRightKneeSeq], CultureInfo.InvariantCulture));  
+            mRightAnkle.transform.localRotation = Quaternion.Euler(float.Parse(mRAnkleX[mnRightAnkleSeq], CultureInfo.InvariantCulture), float.Parse(mRAnkleY[mnRightAnkleSeq], CultureInfo.InvariantCulture), float.Parse(mRAnkleZ[mnRightAnkleSeq], CultureInfo.InvariantCulture));
 
-            mRightToes.transform.localRotation = Quaternion.Euler(float.Parse(mRToesX[mnRightToesSeq]), float.Parse(mRToesY[mnRightToesSeq]), float.Parse(mRToesZ[mnRightToesSeq]));
+            mRightToes.transform.localRotation = Quaternion.Euler(float.Parse(mRToesX[mnRightToesSeq], CultureInfo.InvariantCulture), float.Parse(mRToesY[mnRightToesSeq], CultureInfo.InvariantCulture), float.Parse(mRToesZ[mnRightToesSeq], CultureInfo.InvariantCulture));
 
-            mLeftShoulder.transform.localRotation = Quaternion.Euler(float.Parse(mLShoulderX[mnLeftShoulderSeq]), float.Parse(mLShoulderY[mnLeftShoulderSeq]), float.Parse(mLShoulderZ[mnLeftShoulderSeq]));
-            mLeftElbow.transform.localRotation = Quaternion.Euler(float.Parse(mLElbowX[mnLeftElbowSeq]), float.Parse(mLElbowY[mnLeftElbowSeq]), float.Parse(mLElbowZ[mnLeftElbowSeq]));
-            mLeftPelvis.transform.localRotation = Quaternion.Euler(float.Parse(mLPelvisX[mnLeftPelvisSeq]), float.Parse(mLPelvisY[mnLeftPelvisSeq]), float.Parse(mLPelvisZ[mnLeftPelvisSeq]));
-            mLeftKnee.transform.localRotation = Quaternion.Euler(float.Parse(mLKneeX[mnLeftKneeSeq]), float.Parse(mLKneeY[mnLeftKneeSeq]), float.Parse(mLKneeZ[mnLeftKneeSeq]));
-            mLeftAnkle.transform.localRotation = Quaternion.Euler(float.Parse(mLAnkleX[mnLeftAnkleSeq]), float.Parse(mLAnkleY[mnLeftAnkleSeq]), float.Parse(mLAnkleZ[mnLeftAnkleSeq]));
-            mLeftToes.transform.localRotation = Quaternion.Euler(float.Parse(mLToesX[mnLeftToesSeq]), float.Parse(mLToesY[mnLeftToesSeq]), float.Parse(mLToesZ[mnLeftToesSeq]));
-            mLeftElbowWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLElbowWerX[mnLeftElbowWerSeq]), float.Parse(mLElbowWerY[mnLeftElbowWerSeq]), float.Parse(mLElbowWerZ[mnLeftElbowWerSeq]));
+            mLeftShoulder.transform.localRotation = Quaternion.Euler(float.Parse(mLShoulderX[mnLeftShoulderSeq], CultureInfo.InvariantCulture), float.Parse(mLShoulderY[mnLeftShoulderSeq], CultureInfo.InvariantCulture), float.Parse(mLShoulderZ[mnLeftShoulderSeq], CultureInfo.InvariantCulture));
+            mLeftElbow.transform.localRotation = Quaternion.Euler(float.Parse(mLElbowX[mnLeftElbowSeq], CultureInfo.InvariantCulture), float.Parse(mLElbowY[mnLeftElbowSeq], CultureInfo.InvariantCulture), float.Parse(mLElbowZ[mnLeftElbowSeq], CultureInfo.InvariantCulture));
+            mLeftPelvis.transform.localRotation = Quaternion.Euler(float.Parse(mLPelvisX[mnLeftPelvisSeq], CultureInfo.InvariantCulture), float.Parse(mLPelvisY[mnLeftPelvisSeq], CultureInfo.InvariantCulture), float.Parse(mLPelvisZ[mnLeftPelvisSeq], CultureInfo.InvariantCulture));
+            mLeftKnee.transform.localRotation = Quaternion.Euler(float.Parse(mLKneeX[mnLeftKneeSeq], CultureInfo.InvariantCulture), float.Parse(mLKneeY[mnLeftKneeSeq], CultureInfo.InvariantCulture), float.Parse(mLKneeZ[mnLeftKneeSeq], CultureInfo.InvariantCulture));
+            mLeftAnkle.transform.localRotation = Quaternion.Euler(float.Parse(mLAnkleX[mnLeftAnkleSeq], CultureInfo.InvariantCulture), float.Parse(mLAnkleY[mnLeftAnkleSeq], CultureInfo.InvariantCulture), float.Parse(mLAnkleZ[mnLeftAnkleSeq], CultureInfo.InvariantCulture));
+            mLeftToes.transform.localRotation = Quaternion.Euler(float.Parse(mLToesX[mnLeftToesSeq], CultureInfo.InvariantCulture), float.Parse(mLToesY[mnLeftToesSeq], CultureInfo.InvariantCulture), float.Parse(mLToesZ[mnLeftToesSeq], CultureInfo.InvariantCulture));
+            mLeftElbowWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLElbowWerX[mnLeftElbowWerSeq], CultureInfo.InvariantCulture), float.Parse(mLElbowWerY[mnLeftElbowWerSeq], CultureInfo.InvariantCulture), float.Parse(mLElbowWerZ[mnLeftElbowWerSeq], CultureInfo.InvariantCulture));
 
 
-            mRightPelvisWearable.transform.localRotation = Quaternion.Euler(float.Parse(mRPelvisweaX[mnRightPelvisweaSeq]), float.Parse(mRPelvisweaY[mnRightPelvisweaSeq]), float.Parse(mRPelvisweaZ[mnRightPelvisweaSeq]));
-            mRightKneeWearable.transform.localRotation = Quaternion.Euler(float.Parse(mRKneeweaX[mnRightKneeweaSeq]), float.Parse(mRKneeweaY[mnRightKneeweaSeq]), float.Parse(mRKneeweaZ[mnRightKneeweaSeq]));
+            mRightPelvisWearable.transform.localRotation = Quaternion.Euler(float.Parse(mRPelvisweaX[mnRightPelvisweaSeq], CultureInfo.InvariantCulture), float.Parse(mRPelvisweaY[mnRightPelvisweaSeq], CultureInfo.InvariantCulture), float.Parse(mRPelvisweaZ[mnRightPelvisweaSeq], CultureInfo.InvariantCulture));
+            mRightKneeWearable.transform.localRotation = Quaternion.Euler(float.Parse(mRKneeweaX[mnRightKneeweaSeq], CultureInfo.InvariantCulture), float.Parse(mRKneeweaY[mnRightKneeweaSeq], CultureInfo.InvariantCulture), float.Parse(mRKneeweaZ[mnRightKneeweaSeq], CultureInfo.InvariantCulture));
 
-            mLeftPelvisWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLPelvisweaX[mnLeftPelvisweaSeq]), float.Parse(mLPelvisweaY[mnLeftPelvisweaSeq]), float.Parse(mLPelvisweaZ[mnLeftPelvisweaSeq]));
-            mLeftKneeWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLKneeweaX[mnLeftKneeweaSeq]), float.Parse(mLKneeweaY[mnLeftKneeweaSeq]), float.Parse(mLKneeweaZ[mnLeftKneeweaSeq]));
+            mLeftPelvisWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLPelvisweaX[mnLeftPelvisweaSeq], CultureInfo.InvariantCulture), float.Parse(mLPelvisweaY[mnLeftPelvisweaSeq], CultureInfo.InvariantCulture), float.Parse(mLPelvisweaZ[mnLeftPelvisweaSeq], CultureInfo.InvariantCulture));
+            mLeftKneeWearable.transform.localRotation = Quaternion.Euler(float.Parse(mLKneeweaX[mnLeftKneeweaSeq], CultureInfo.InvariantCulture), float.Parse(mLKneeweaY[mnLeftKneeweaSeq], CultureInfo.InvariantCulture), float.Parse(mLKneeweaZ[mnLeftKneeweaSeq], CultureInfo.InvariantCulture));
 
             // Counters advance after the rotations are applied, so the wrap checks above must run
             // before the next read. A joint whose X list is empty keeps a count of 0, so its

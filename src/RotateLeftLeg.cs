@@ -44,10 +44,11 @@ public class RotateLeftLeg : MonoBehaviour
     {
         //initialize pelvis position
         mLeftPelvis.transform.localRotation = mqPelvisReset;
-        // These are world-space angles, each 0 to 360, shown to two decimals.
-        mTextLeftPelvisX.text = string.Format("{0:f2}", mLeftPelvis.transform.eulerAngles.x);
-        mTextLeftPelvisY.text = string.Format("{0:f2}", mLeftPelvis.transform.eulerAngles.y);
-        mTextLeftPelvisZ.text = string.Format("{0:f2}", mLeftPelvis.transform.eulerAngles.z);
+        // The offsets back to the start pose, shown to two decimals, so Set keeps it there.
+        mvPelvis = new Vector3(0, 0, 0);
+        mTextLeftPelvisX.text = string.Format("{0:f2}", mvPelvis.x);
+        mTextLeftPelvisY.text = string.Format("{0:f2}", mvPelvis.y);
+        mTextLeftPelvisZ.text = string.Format("{0:f2}", mvPelvis.z);
     }
 
     public void OnButtonLeftPelvisSet()
@@ -73,9 +74,10 @@ public class RotateLeftLeg : MonoBehaviour
     {
         //knee 初期位置設定
         mLeftKnee.transform.localRotation = mqKneeReset;
-        mTextLeftKneeX.text = string.Format("{0:f2}", mLeftKnee.transform.eulerAngles.x);
-        mTextLeftKneeY.text = string.Format("{0:f2}", mLeftKnee.transform.eulerAngles.y);
-        mTextLeftKneeZ.text = string.Format("{0:f2}", mLeftKnee.transform.eulerAngles.z);
+        mvKnee = new Vector3(0, 0, 0);
+        mTextLeftKneeX.text = string.Format("{0:f2}", mvKnee.x);
+        mTextLeftKneeY.text = string.Format("{0:f2}", mvKnee.y);
+        mTextLeftKneeZ.text = string.Format("{0:f2}", mvKnee.z);
     }
 
     public void OnButtonLeftKneeSet()

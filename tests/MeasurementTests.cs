@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -71,9 +70,9 @@ public class MeasurementTests : SceneTest
     }
 
     [Fact]
-    public void EmptyFieldThrowsAndLeavesSliderAndModel()
+    public void EmptyFieldLeavesSliderAndModel()
     {
-        Assert.Throws<FormatException>(() => Field("MLeg_C0_S").text = "");
+        Field("MLeg_C0_S").text = "";
 
         Assert.Equal(30f, Slider("mSlider_Leg_C0_S").value);
         Assert.Equal(30f, Shape("Body", 27));

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -90,6 +92,18 @@ public class MotionTests : SceneTest
                 AssertRotation(Angles(nFrame % 3, j), Bone(JOINTS[j, 1]).localRotation);
             }
         }
+    }
+
+    [Fact]
+    public void PlayReadsADecimalPointUnderACommaCulture()
+    {
+        Load(MotionCsv(0) + string.Join(",", Enumerable.Repeat("12.5", JOINTS.GetLength(0) * 3)) + "\n");
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        Script<RotateLeftArm>().OnButtonLeftShoulderSet();
+
+        Scene.Frame(1);
+
+        AssertRotation(Quaternion.Euler(12.5f, 12.5f, 12.5f), Bone("Bone_L Toe0").localRotation);
     }
 
     [Fact]

@@ -21,6 +21,12 @@ public class PoseTests : SceneTest
         Assert.Equal(20f, Slider("mSlider_PainLow").value);
         Assert.Equal(10f, Shape("Face", 3));
         Assert.Equal("10", Field("mFaceMale_PainHigh").text);
+
+        Field("mFaceMale_Smile").text = "";
+        Field("mFaceMale_Smile").text = "-";
+
+        Assert.Equal(30f, Slider("mSlider_Smile").value);
+        Assert.Equal(30f, Shape("Face", 0));
     }
 
     [Fact]
@@ -37,12 +43,17 @@ public class PoseTests : SceneTest
         Assert.Equal("50", Field("mTextRightArm").text);
         AssertRotation(Quaternion.AngleAxis(40, new Vector3(0, 0, 1)) * qCalfRest, Bone("Bone_R Calf0").localRotation);
         Assert.Equal(40f, Slider("mSlider_RightCalf").value);
+
+        Field("mTextRightArm").text = "";
+
+        Assert.Equal(50f, Slider("mSlider_RightArm").value);
+        AssertRotation(Quaternion.AngleAxis(50, new Vector3(0, 0, 1)) * qArmRest, Bone("Bone_R Forearm0").localRotation);
     }
 
     [Theory]
-    [InlineData("Pelvis", "mixamorig1_LeftUpLeg", "0.00")]
-    [InlineData("Knee", "mixamorig1_LeftLeg", "20.00")]
-    public void LeftLegTurnsFromItsStartPoseAndResetWritesItsAngles(string strJoint, string strBone, string strStartX)
+    [InlineData("Pelvis", "mixamorig1_LeftUpLeg")]
+    [InlineData("Knee", "mixamorig1_LeftLeg")]
+    public void LeftLegTurnsFromItsStartPoseAndResetThenSetKeepsIt(string strJoint, string strBone)
     {
         RotateLeftLeg leftLeg = Script<RotateLeftLeg>();
         Quaternion qRest = Bone(strBone).localRotation;
@@ -58,9 +69,13 @@ public class PoseTests : SceneTest
         typeof(RotateLeftLeg).GetMethod("OnButtonLeft" + strJoint + "Reset").Invoke(leftLeg, null);
 
         AssertRotation(qRest, Bone(strBone).localRotation);
-        Assert.Equal(strStartX, Field("mTextLeft" + strJoint + "X").text);
+        Assert.Equal("0.00", Field("mTextLeft" + strJoint + "X").text);
         Assert.Equal("0.00", Field("mTextLeft" + strJoint + "Y").text);
         Assert.Equal("0.00", Field("mTextLeft" + strJoint + "Z").text);
+
+        typeof(RotateLeftLeg).GetMethod("OnButtonLeft" + strJoint + "Set").Invoke(leftLeg, null);
+
+        AssertRotation(qRest, Bone(strBone).localRotation);
     }
 
     [Fact]

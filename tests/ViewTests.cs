@@ -103,7 +103,7 @@ public class ViewTests : SceneTest
         StringWriter output = new StringWriter();
         TextReader input = Console.In;
         TextWriter console = Console.Out;
-        Console.SetIn(new StringReader("set MArm_P25_S\nset mSlider_Arm_P25_S 40\nshow MArm_P25_S\nframe 6\nshow Turntable\n" +
+        Console.SetIn(new StringReader("call RotateLeftLeg.OnButtonLeftPelvisSet\nset mSlider_Arm_P25_S 40\nshow MArm_P25_S\nframe 6\nshow Turntable\n" +
             "call ButtonExit.OnButtonExit\nshow Body\n"));
         Console.SetOut(output);
         try
