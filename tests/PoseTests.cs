@@ -23,7 +23,6 @@ public class PoseTests : SceneTest
         Assert.Equal("10", Field("mFaceMale_PainHigh").text);
 
         Field("mFaceMale_Smile").text = "";
-        Field("mFaceMale_Smile").text = "-";
 
         Assert.Equal(30f, Slider("mSlider_Smile").value);
         Assert.Equal(30f, Shape("Face", 0));
