@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ControlJointAngle : MonoBehaviour
 {
-    GameObject Bone_LForearm0;
+    GameObject Bone_RForearm0;
     GameObject Bone_RCalf0;
 
     Quaternion qArm;
@@ -12,12 +12,12 @@ public class ControlJointAngle : MonoBehaviour
 
     void Awake()
     {
-        Bone_LForearm0 = GameObject.Find("Bone_R Forearm0");
+        Bone_RForearm0 = GameObject.Find("Bone_R Forearm0");
         Bone_RCalf0 = GameObject.Find("Bone_R Calf0");
 
         // Read in Awake so the stored rotations are the rest pose, before any Start or slider
         // callback moves the bones.
-        qArm = Bone_LForearm0.transform.localRotation;
+        qArm = Bone_RForearm0.transform.localRotation;
         qCalf = Bone_RCalf0.transform.localRotation;
 
     }
@@ -38,7 +38,7 @@ public class ControlJointAngle : MonoBehaviour
     public void SetArmAngle(float fAngle)
     {
         vArm.z = fAngle;
-        Bone_LForearm0.transform.localRotation = Quaternion.AngleAxis(vArm.z, new Vector3(0, 0, 1)) * qArm;
+        Bone_RForearm0.transform.localRotation = Quaternion.AngleAxis(vArm.z, new Vector3(0, 0, 1)) * qArm;
     }
 
     public void SetCalfAngle(float fAngle)
