@@ -11,7 +11,7 @@ public class MaleRotate : MonoBehaviour
 
     public float rotateSpeed = 500f;
 
-    GameObject mMaleArm;
+    GameObject mMalePivot;
 
     float xRotateMove;
 
@@ -22,7 +22,7 @@ public class MaleRotate : MonoBehaviour
     void Awake()
     {
         mMainCamera = Camera.main;
-        mMaleArm = GameObject.Find("Bip001");
+        mMalePivot = GameObject.Find("Bip001");
 
         
     }
@@ -37,7 +37,7 @@ public class MaleRotate : MonoBehaviour
         {
             xRotateMove = Input.GetAxis("Mouse X") * Time.deltaTime * rotateSpeed;
 
-            Vector3 vecPos = mMaleArm.transform.position;
+            Vector3 vecPos = mMalePivot.transform.position;
 
             // Rotating about Vector3.down makes positive mouse x orbit clockwise seen from above;
             // LookAt then keeps the camera aimed at the pivot.
