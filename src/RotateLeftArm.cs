@@ -151,7 +151,7 @@ public class RotateLeftArm : MonoBehaviour
     private static List<string> mLKneeweaY = new List<string>();
     private static List<string> mLKneeweaZ = new List<string>();
 
-    private static bool mBReset = false;
+    private static bool mBPlayback = false;
 
     /// <summary>
     /// Row counts taken from each joint's X list; Update wraps the matching Seq counter at this
@@ -264,7 +264,7 @@ public class RotateLeftArm : MonoBehaviour
     {
         // Clearing the flag first stops Update from applying any further rows until data is loaded
         // again. The rest restores the poses captured in Start.
-        mBReset = false;
+        mBPlayback = false;
         // The right knee counter is not reset here, but OnButtonLeftShoulderSet sets every counter
         // back to 0 on the next load.
         mnRightShoulderSeq = 0;
@@ -422,7 +422,7 @@ public class RotateLeftArm : MonoBehaviour
 
         // The flag is set only after every joint list and count has been assigned, so Update never
         // reads a half-loaded set.
-        mBReset = true;
+        mBPlayback = true;
     }
 
     private void RightShoulderSet()
@@ -577,7 +577,7 @@ public class RotateLeftArm : MonoBehaviour
     {
         // Playback runs only after a successful load sets this flag. One row is applied per
         // rendered frame, so playback speed follows the frame rate, not the recorded sample rate.
-        if (mBReset)
+        if (mBPlayback)
         {
 
             // Each counter wraps on its own list length, so joints with different row counts loop
