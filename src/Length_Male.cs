@@ -82,14 +82,14 @@ public class Length_Male : MonoBehaviour
 
         // Both sides use the same difference, so left and right always move together.
         float ArmRightLeng = m_fArmsUpper - fLeng;
-        float ArmLeftsLeng = m_fArmsUpper - fLeng;
+        float ArmLeftLeng = m_fArmsUpper - fLeng;
 
         float ArmRightSizeX = 0.0f;
-        float ArmLeftSizeX = 0.0f; ;
+        float ArmLeftSizeX = 0.0f;
 
         // Exact float equality; it holds when the input is the same float as the reference, e.g.
         // the default 23.9f.
-        if (ArmRightLeng == 0 && ArmLeftsLeng == 0)
+        if (ArmRightLeng == 0 && ArmLeftLeng == 0)
         {
             ResetArmsLengthUpper();
             return;
@@ -98,7 +98,7 @@ public class Length_Male : MonoBehaviour
         // 0.01 local units per unit of difference, and a larger value gives a smaller x. Example:
         // 28.9 gives (23.9 - 28.9) * 0.01 = -0.05 added to the captured x.
         ArmRightSizeX = ArmRightLeng * 0.01f;
-        ArmLeftSizeX = ArmLeftsLeng * 0.01f;
+        ArmLeftSizeX = ArmLeftLeng * 0.01f;
 
         float fRPosX = vecPosRUpper.x + ArmRightSizeX;
         float fLPosX = vecPosLUpper.x + ArmLeftSizeX;
@@ -127,28 +127,28 @@ public class Length_Male : MonoBehaviour
         Vector3 vecPosRLower = m_vArmPosRLower;
         Vector3 vecPosLLower = m_vArmPosLLower;
 
-        float ArmRigtLeng = m_fArmsLower - fLeng;
+        float ArmRightLeng = m_fArmsLower - fLeng;
         float ArmLeftLeng = m_fArmsLower - fLeng;
 
-        float ArmRigtSizeX = 0.0f;
+        float ArmRightSizeX = 0.0f;
         float ArmLeftSizeX = 0.0f;
 
-        if (ArmRigtLeng == 0 && ArmLeftLeng == 0)
+        if (ArmRightLeng == 0 && ArmLeftLeng == 0)
         {
             ResetArmsLengthLower();
             return;
         }
 
-        ArmRigtSizeX = ArmRigtLeng * 0.01f;
+        ArmRightSizeX = ArmRightLeng * 0.01f;
         ArmLeftSizeX = ArmLeftLeng * 0.01f;
 
-        float fRPosX = vecPosRLower.x + ArmRigtSizeX;
-        float fLpoxX = vecPosLLower.x + ArmLeftSizeX;
+        float fRPosX = vecPosRLower.x + ArmRightSizeX;
+        float fLPosX = vecPosLLower.x + ArmLeftSizeX;
 
         if (mMaleArmLengRLower != null)
         {
             mMaleArmLengRLower.transform.localPosition = new Vector3(fRPosX, m_vArmPosRLower.y, m_vArmPosRLower.z);
-            mMaleArmLengLLower.transform.localPosition = new Vector3(fLpoxX, m_vArmPosLLower.y, m_vArmPosLLower.z);
+            mMaleArmLengLLower.transform.localPosition = new Vector3(fLPosX, m_vArmPosLLower.y, m_vArmPosLLower.z);
         }
             
 
@@ -188,10 +188,10 @@ public class Length_Male : MonoBehaviour
         LegLeftSizeX = LegLeftLeng * 0.01f;
 
         float fRPosX = vecPosRLower.x + LegRightSizeX;
-        float fLpoxX = vecPosLLower.x + LegLeftSizeX;
+        float fLPosX = vecPosLLower.x + LegLeftSizeX;
 
         mMaleLegLengRLower.transform.localPosition = new Vector3(fRPosX, m_vLegPosRLower.y, m_vLegPosRLower.z);
-        mMaleLegLengLLower.transform.localPosition = new Vector3(fLpoxX, m_vLegPosLLower.y, m_vLegPosLLower.z);
+        mMaleLegLengLLower.transform.localPosition = new Vector3(fLPosX, m_vLegPosLLower.y, m_vLegPosLLower.z);
 
     }
 
@@ -222,12 +222,12 @@ public class Length_Male : MonoBehaviour
         LegLeftSizeX = LegLeftLeng * 0.01f;
 
         float fRPosX = vecPosRUpper.x + LegRightSizeX;
-        float fLpoxX = vecPosLUpper.x + LegLeftSizeX;
+        float fLPosX = vecPosLUpper.x + LegLeftSizeX;
 
         if (mMaleLegLengRUpper != null)
         {
             mMaleLegLengRUpper.transform.localPosition = new Vector3(fRPosX, m_vLegPosRUpper.y, m_vLegPosRUpper.z);
-            mMaleLegLengLUpper.transform.localPosition = new Vector3(fLpoxX, m_vLegPosLUpper.y, m_vLegPosLUpper.z);
+            mMaleLegLengLUpper.transform.localPosition = new Vector3(fLPosX, m_vLegPosLUpper.y, m_vLegPosLUpper.z);
         }
 
     }
