@@ -77,9 +77,6 @@ public class Length_Male : MonoBehaviour
 
     public void SetLengthArmsUpper(float fLeng)
     {
-        Vector3 vecPosRUpper = m_vArmPosRUpper;
-        Vector3 vecPosLUpper = m_vArmPosLUpper;
-
         // Both sides use the same difference, so left and right always move together.
         float ArmRightLeng = m_fArmsUpper - fLeng;
         float ArmLeftLeng = m_fArmsUpper - fLeng;
@@ -100,8 +97,8 @@ public class Length_Male : MonoBehaviour
         ArmRightSizeX = ArmRightLeng * 0.01f;
         ArmLeftSizeX = ArmLeftLeng * 0.01f;
 
-        float fRPosX = vecPosRUpper.x + ArmRightSizeX;
-        float fLPosX = vecPosLUpper.x + ArmLeftSizeX;
+        float fRPosX = m_vArmPosRUpper.x + ArmRightSizeX;
+        float fLPosX = m_vArmPosLUpper.x + ArmLeftSizeX;
 
         // Only the right bone is checked; the left one is assumed found as well.
         if (mMaleArmLengRUpper != null)
@@ -124,9 +121,6 @@ public class Length_Male : MonoBehaviour
 
     public void SetLengthArmsLower(float fLeng)
     {
-        Vector3 vecPosRLower = m_vArmPosRLower;
-        Vector3 vecPosLLower = m_vArmPosLLower;
-
         float ArmRightLeng = m_fArmsLower - fLeng;
         float ArmLeftLeng = m_fArmsLower - fLeng;
 
@@ -142,8 +136,8 @@ public class Length_Male : MonoBehaviour
         ArmRightSizeX = ArmRightLeng * 0.01f;
         ArmLeftSizeX = ArmLeftLeng * 0.01f;
 
-        float fRPosX = vecPosRLower.x + ArmRightSizeX;
-        float fLPosX = vecPosLLower.x + ArmLeftSizeX;
+        float fRPosX = m_vArmPosRLower.x + ArmRightSizeX;
+        float fLPosX = m_vArmPosLLower.x + ArmLeftSizeX;
 
         if (mMaleArmLengRLower != null)
         {
@@ -169,9 +163,6 @@ public class Length_Male : MonoBehaviour
     /// </summary>
     public void SetLengthLegLower(float fLeng)
     {
-        Vector3 vecPosRLower = m_vLegPosRLower;
-        Vector3 vecPosLLower = m_vLegPosLLower;
-
         float LegRightLeng = m_fLegLower - fLeng;
         float LegLeftLeng = m_fLegLower - fLeng;
 
@@ -187,8 +178,8 @@ public class Length_Male : MonoBehaviour
         LegRightSizeX = LegRightLeng * 0.01f;
         LegLeftSizeX = LegLeftLeng * 0.01f;
 
-        float fRPosX = vecPosRLower.x + LegRightSizeX;
-        float fLPosX = vecPosLLower.x + LegLeftSizeX;
+        float fRPosX = m_vLegPosRLower.x + LegRightSizeX;
+        float fLPosX = m_vLegPosLLower.x + LegLeftSizeX;
 
         mMaleLegLengRLower.transform.localPosition = new Vector3(fRPosX, m_vLegPosRLower.y, m_vLegPosRLower.z);
         mMaleLegLengLLower.transform.localPosition = new Vector3(fLPosX, m_vLegPosLLower.y, m_vLegPosLLower.z);
@@ -203,9 +194,6 @@ public class Length_Male : MonoBehaviour
 
     public void SetLengthLegUpper(float fLeng)
     {
-        Vector3 vecPosRUpper = m_vLegPosRUpper;
-        Vector3 vecPosLUpper = m_vLegPosLUpper;
-
         float LegRightLeng = m_fLegUpper - fLeng;
         float LegLeftLeng = m_fLegUpper - fLeng;
 
@@ -221,8 +209,8 @@ public class Length_Male : MonoBehaviour
         LegRightSizeX = LegRightLeng * 0.01f;
         LegLeftSizeX = LegLeftLeng * 0.01f;
 
-        float fRPosX = vecPosRUpper.x + LegRightSizeX;
-        float fLPosX = vecPosLUpper.x + LegLeftSizeX;
+        float fRPosX = m_vLegPosRUpper.x + LegRightSizeX;
+        float fLPosX = m_vLegPosLUpper.x + LegLeftSizeX;
 
         if (mMaleLegLengRUpper != null)
         {
@@ -247,8 +235,6 @@ public class Length_Male : MonoBehaviour
     /// </summary>
     public void SetLengthBody(float fLeng)
     {
-        Vector3 vecPos = m_vBodyPos;
-
         float Body = m_fBodyLeng - fLeng;
 
         float BodySizeX = 0.0f;
@@ -261,7 +247,7 @@ public class Length_Male : MonoBehaviour
 
         BodySizeX = Body * 0.01f;
 
-        float fRPosX = vecPos.x + BodySizeX;
+        float fRPosX = m_vBodyPos.x + BodySizeX;
 
         mMaleBodyLeng.transform.localPosition = new Vector3(fRPosX, m_vBodyPos.y, m_vBodyPos.z);
     }
