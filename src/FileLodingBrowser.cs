@@ -72,8 +72,7 @@ public class FileLodingBrowser : MonoBehaviour
 
         for (int i = 0; i < iCount; i++)
         {
-            string s = dicList[i][strDataname].ToString();
-            strData.Add(s);
+            strData.Add(dicList[i][strDataname].ToString());
         }
 
         return strData;

@@ -49,19 +49,15 @@ public class InputFaceMale : MonoBehaviour
     {
         MaleBlend_Face.SetFaceSmile(mSlider_Smile.value);
 
-        string strValue;
-        strValue = mSlider_Smile.value.ToString();
-        mFaceMale_Smile.text = strValue;
+        mFaceMale_Smile.text = mSlider_Smile.value.ToString();
 
     }
 
     public void OnValueChangeFaceSmile()
     {
-        string strValue;
-        strValue = mFaceMale_Smile.text;
         float fValue;
         // Empty or non-numeric text, e.g. while the field is being typed, leaves the slider as it is.
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(mFaceMale_Smile.text, out fValue))
             return;
 
         // The slider clamps to its own range and writes the clamped number back into the field.
@@ -72,18 +68,14 @@ public class InputFaceMale : MonoBehaviour
     {
         MaleBlend_Face.SetFacePainLow(mSlider_PainLow.value);
 
-        string strValue;
-        strValue = mSlider_PainLow.value.ToString();
-        mFaceMale_PainLow.text = strValue;
+        mFaceMale_PainLow.text = mSlider_PainLow.value.ToString();
 
     }
 
     public void OnValueChangeFacePainLow()
     {
-        string strValue;
-        strValue = mFaceMale_PainLow.text;
         float fValue;
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(mFaceMale_PainLow.text, out fValue))
             return;
 
         mSlider_PainLow.value = fValue;
@@ -92,18 +84,14 @@ public class InputFaceMale : MonoBehaviour
     {
         MaleBlend_Face.SetFacePainHigh(mSlider_PainHigh.value);
 
-        string strValue;
-        strValue = mSlider_PainHigh.value.ToString();
-        mFaceMale_PainHigh.text = strValue;
+        mFaceMale_PainHigh.text = mSlider_PainHigh.value.ToString();
 
     }
 
     public void OnValueChangeFacePainHigh()
     {
-        string strValue;
-        strValue = mFaceMale_PainHigh.text;
         float fValue;
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(mFaceMale_PainHigh.text, out fValue))
             return;
 
         mSlider_PainHigh.value = fValue;

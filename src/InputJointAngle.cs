@@ -31,11 +31,9 @@ public class InputJointAngle : MonoBehaviour
     public void OnValueChange_RightArm()
     {
 
-        string strValue;
-        strValue = mTextRightArm.text;
         float fValue;
         // Empty or non-numeric text, e.g. while a field is cleared, leaves the slider unchanged.
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(mTextRightArm.text, out fValue))
             return;
 
         mSlider_RightArm.value = fValue;
@@ -49,18 +47,14 @@ public class InputJointAngle : MonoBehaviour
     public void OnChangeSlider_RightArm()
     {
         mControlAngle.SetArmAngle(mSlider_RightArm.value);
-        string strValue;
-        strValue = mSlider_RightArm.value.ToString();
-        mTextRightArm.text = strValue;
+        mTextRightArm.text = mSlider_RightArm.value.ToString();
 
     }
     public void OnValueChange_RightCalf()
     {
 
-        string strValue;
-        strValue = mTextRightCalf.text;
         float fValue;
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(mTextRightCalf.text, out fValue))
             return;
 
         mSlider_RightCalf.value = fValue;
@@ -70,9 +64,7 @@ public class InputJointAngle : MonoBehaviour
     public void OnChangeSlider_RightCalf()
     {
         mControlAngle.SetCalfAngle(mSlider_RightCalf.value);
-        string strValue;
-        strValue = mSlider_RightCalf.value.ToString();
-        mTextRightCalf.text = strValue;
+        mTextRightCalf.text = mSlider_RightCalf.value.ToString();
 
     }
 
