@@ -110,7 +110,7 @@ public class InputSize_Male : MonoBehaviour
 
 
     /// <summary>
-    /// Never read or written in the shown code.
+    /// Never read or written.
     /// </summary>
     static bool mbInit = false;
 
